@@ -1,0 +1,75 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using System.Security.Cryptography; 
+using System.Text;
+public class Login : MonoBehaviour {
+
+	public static bool Autoeficacia;
+	public InputField textUsuarioEst;
+	public InputField textContraEst;
+	public InputField textNombreDoc;
+	public InputField textContraDoc;
+	public static int idest;
+	public Text textMensaje;
+	public string user;
+	public string pass;
+	public void IngresarDocente()
+	{		
+		if(textNombreDoc.text == "Tesis" && textContraDoc.text == "PASSWORD_PLACEHOLDER" )
+		{
+			SceneManager.LoadScene("Informe");
+		}else
+		{
+			textMensaje.gameObject.SetActive(true);
+			textMensaje.text = "El usuario no se encuentra registrado";
+			StartCoroutine(Alerta());
+		}
+	}
+	public void IngresarEstudiante()
+	{
+		bool encontrado = false;
+		for(int i = 1001; i<1100; i++)
+		{
+			if(textUsuarioEst.text == PlayerPrefs.GetString("usuario" + i) && textContraEst.text == PlayerPrefs.GetString("contra" + i) && textUsuarioEst.text != string.Empty && textContraEst.text != string.Empty)
+				{					
+					encontrado = true;
+					idest = i;					
+				}					
+		}
+		if(encontrado)
+		{
+			SceneManager.LoadScene("Menu");
+
+			if(PlayerPrefs.GetInt("Autoeficacia" + idest) == 1)
+			{
+				Autoeficacia = true;
+			}else
+			{
+				Autoeficacia = false;
+			}
+		}else
+		{
+			textMensaje.gameObject.SetActive(true);
+			textMensaje.text = "El usuario no se encuentra registrado";
+			StartCoroutine(Alerta());
+		}	
+		
+	}
+	public void Salir()
+	{
+		Application.Quit();		
+	}
+	public void Registrar()
+	{
+		SceneManager.LoadScene("Registrar");
+	}
+
+	IEnumerator Alerta()
+	{
+		yield return new WaitForSecondsRealtime(2);
+		textMensaje.gameObject.SetActive(false);	
+	}
+}
