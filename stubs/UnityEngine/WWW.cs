@@ -1,0 +1,54 @@
+// Stands in for the game engine's WWW and WWWForm: the POST is really sent (form-urlencoded); WWW is
+// done when the answer came, and a failure is kept in `error`, never thrown.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+    public class WWWForm
+    {
+        readonly List<string> fields = new List<string>();
+
+        public void AddField(string fieldName, string value) =>
+            fields.Add(Uri.EscapeDataString(fieldName) + "=" + Uri.EscapeDataString(value ?? ""));
+
+        public byte[] data => Encoding.UTF8.GetBytes(string.Join("&", fields));
+    }
+
+    public class WWW : CustomYieldInstruction
+    {
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        readonly Task task;
+
+        public string url { get; }
+        public string error { get; private set; }
+        public string text { get; private set; }
+        public bool isDone => task.IsCompleted;
+        public override bool keepWaiting => !isDone;
+
+        public WWW(string url, byte[] postData)
+        {
+            this.url = url;
+            task = Send(postData);
+        }
+
+        async Task Send(byte[] postData)
+        {
+            try
+            {
+                var content = new ByteArrayContent(postData);
+                content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/x-www-form-urlencoded");
+                var answer = await client.PostAsync(url, content).ConfigureAwait(false);
+                text = await answer.Content.ReadAsStringAsync().ConfigureAwait(false);
+                if (!answer.IsSuccessStatusCode) error = (int)answer.StatusCode + " " + answer.ReasonPhrase;
+            }
+            catch (Exception e)
+            {
+                error = e.Message;
+            }
+        }
+    }
+}
