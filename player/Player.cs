@@ -15,6 +15,8 @@ public class Player
     static readonly string[] Touches = { "OnTriggerEnter", "OnTriggerExit", "OnCollisionStay", "OnCollisionExit" };
     readonly TextWriter output;
     Dictionary<GameObject, (string name, bool shown, string[] states)> before;
+    Dictionary<GameObject, string> names;
+    readonly HashSet<GameObject> printed = new HashSet<GameObject>();
 
     public Player(string scene, TextWriter output)
     {
@@ -71,22 +73,37 @@ public class Player
         return go;
     }
 
+    // OBJECT.Method, or OBJECT.Script.Method where two scripts of the object have that method.
     void Click(string rest)
     {
         string target = rest.Split(' ')[0], arg = rest.Substring(target.Length).Trim();
-        int dot = target.LastIndexOf('.');
-        var go = dot > 0 ? Get(target.Substring(0, dot)) : null;
-        if (go == null) { if (dot <= 0) output.WriteLine("click OBJECT.Method [ARG]"); return; }
-        string method = target.Substring(dot + 1);
-        foreach (var script in go.Components.OfType<MonoBehaviour>())
+        string[] parts = target.Split('.');
+        var go = parts.Length > 1 ? Find(string.Join(".", parts[..^1])) : null;
+        string script = null;
+        if (go == null && parts.Length > 2)
         {
-            var m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == "" ? 0 : 1));
-            if (m == null) continue;
-            object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-            PlayerLoop.Call(script, method, args);
+            go = Find(string.Join(".", parts[..^2]));
+            script = parts[^2];
+        }
+        if (go == null) { output.WriteLine(parts.Length > 1 ? $"no object {parts[0]} in scene {SceneManager.current}" : "click OBJECT.Method [ARG]"); return; }
+        string method = parts[^1];
+        var found = go.Components.OfType<MonoBehaviour>()
+            .Where(b => script == null || b.GetType().Name == script)
+            .Select(b => (b, m: b.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == "" ? 0 : 1))))
+            .Where(x => x.m != null).ToArray();
+        if (found.Length != 1)
+        {
+            output.WriteLine(found.Length == 0 ? $"no public {method}{(arg == "" ? "()" : "(ARG)")} there"
+                : $"{method} is on {string.Join(" and ", found.Select(x => x.b.GetType().Name))}: click OBJECT.Script.{method}");
             return;
         }
-        output.WriteLine($"no public {method}{(arg == "" ? "()" : "(ARG)")} on {target.Substring(0, dot)}");
+        var (behaviour, m) = found[0];
+        try
+        {
+            object[] args = m.GetParameters().Select(p => Convert.ChangeType(arg, p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
+            PlayerLoop.Call(behaviour, method, args);
+        }
+        catch (FormatException) { output.WriteLine($"{method} takes a {m.GetParameters()[0].ParameterType.Name}"); }
     }
 
     void Type(string name, string text)
@@ -113,33 +130,35 @@ public class Player
         foreach (var script in go.Components.OfType<MonoBehaviour>().ToArray()) PlayerLoop.Call(script, message, arg);
     }
 
-    // Unique names: the object's own, else its parent's and its own, else its own with #k.
+    // Unique names: the object's own, else its parent's name, "/" and its own, else that with #k.
     static Dictionary<GameObject, string> Names()
     {
         var names = new Dictionary<GameObject, string>();
-        foreach (var group in PlayerLoop.SceneObjects.GroupBy(o => o.name))
+        var count = PlayerLoop.SceneObjects.GroupBy(o => o.name).ToDictionary(g => g.Key, g => g.Count());
+        var taken = new Dictionary<string, int>();
+        foreach (var go in PlayerLoop.SceneObjects.OrderBy(Depth))
         {
-            var list = group.ToList();
-            var withParent = list.Select(o => (o.transform.parent?.gameObject.name ?? "") + "/" + o.name).ToList();
-            for (int i = 0; i < list.Count; i++)
-                names[list[i]] = list.Count == 1 ? list[i].name
-                    : withParent.Count(n => n == withParent[i]) == 1 ? withParent[i].TrimStart('/')
-                    : list[i].name + "#" + (i + 1);
+            string name = count[go.name] == 1 || go.transform.parent == null ? go.name : names[go.transform.parent.gameObject] + "/" + go.name;
+            taken[name] = taken.TryGetValue(name, out int k) ? k + 1 : 1;
+            names[go] = taken[name] == 1 ? name : name + "#" + taken[name];
         }
         return names;
     }
 
+    static int Depth(GameObject go) => go.transform.parent == null ? 0 : 1 + Depth(go.transform.parent.gameObject);
+
     static string[] States(GameObject go) => go.Components.Select(c => c.ToString()).ToArray();
 
-    static Dictionary<GameObject, (string, bool, string[])> Snapshot()
+    Dictionary<GameObject, (string name, bool shown, string[] states)> Snapshot()
     {
-        var names = Names();
+        names = Names();
         return PlayerLoop.SceneObjects.ToDictionary(o => o, o => (names[o], o.activeInHierarchy, States(o)));
     }
 
     void PrintChanges()
     {
         var now = Snapshot();
+        printed.Clear();
         if (before.Count > 0 && before.Keys.All(o => !o))
         {
             output.WriteLine($"scene {SceneManager.current} loaded");
@@ -151,30 +170,48 @@ public class Player
             {
                 if (!go) { output.WriteLine($"x {name} destroyed"); continue; }
                 var (_, shownNow, statesNow) = now[go];
-                if (shown != shownNow) output.WriteLine($"{(shownNow ? "+" : "-")} {name} {(shownNow ? "shown" : "hidden")}");
+                var parent = go.transform.parent?.gameObject;
+                bool withParent = parent != null && before.TryGetValue(parent, out var p) && p.shown != now[parent].shown;
+                if (shown != shownNow)
+                {
+                    // Only the topmost of what was shown or hidden is told of, with all it now shows.
+                    if (!withParent && shownNow) Print(go, 0, "+ ", " shown");
+                    if (!withParent && !shownNow) output.WriteLine($"- {name} hidden");
+                    continue;
+                }
                 for (int i = 0; i < statesNow.Length; i++)
-                    if (i >= states.Length || states[i] != statesNow[i]) output.WriteLine($"  {name}: {statesNow[i]}");
+                    if ((i >= states.Length || states[i] != statesNow[i]) && !(i == 0 && Moved(go.transform.parent, now)))
+                        output.WriteLine($"  {name}: {statesNow[i]}");
             }
             foreach (var (go, (name, shown, states)) in now)
-                if (!before.ContainsKey(go)) output.WriteLine($"new {name}{(shown ? "" : " (hidden)")}: {string.Join("; ", states)}");
+                if (!before.ContainsKey(go) && !printed.Contains(go)) output.WriteLine($"new {name}{(shown ? "" : " (hidden)")}: {string.Join("; ", states)}");
         }
         before = now;
     }
 
+    // What an object shows: its components but the transform and the scripts.
+    static string Seen(GameObject go) =>
+        string.Concat(go.Components.Where(c => !(c is Transform) && !(c is MonoBehaviour)).Select(c => "  " + c));
+
+    // A child that only went along with its parent is not told of.
+    bool Moved(Transform parent, Dictionary<GameObject, (string name, bool shown, string[] states)> now) =>
+        parent != null && before.TryGetValue(parent.gameObject, out var was) && was.states[0] != now[parent.gameObject].states[0];
+
+    // An object that is shown, with what it shows and its shown children below it.
+    void Print(GameObject go, int depth, string mark = "", string said = "")
+    {
+        if (!go.activeInHierarchy) return;
+        printed.Add(go);
+        var scripts = go.Components.OfType<MonoBehaviour>().Select(c => c.GetType().Name).ToArray();
+        output.WriteLine(new string(' ', 2 * depth) + mark + names[go] + said + (scripts.Length > 0 ? " [" + string.Join(", ", scripts) + "]" : "") + Seen(go));
+        for (int i = 0; i < go.transform.childCount; i++) Print(go.transform.GetChild(i).gameObject, depth + 1);
+    }
+
     void Show(string name)
     {
-        var names = Names();
+        names = Names();
         if (name == null)
         {
-            void Print(GameObject go, int depth)
-            {
-                if (!go.activeInHierarchy) return;
-                var seen = go.Components.Where(c => !(c is Transform) && !(c is MonoBehaviour)).Select(c => c.ToString());
-                var scripts = go.Components.OfType<MonoBehaviour>().Select(c => c.GetType().Name).ToArray();
-                output.WriteLine(new string(' ', 2 * depth) + names[go] + (scripts.Length > 0 ? " [" + string.Join(", ", scripts) + "]" : "")
-                    + string.Concat(seen.Select(s => "  " + s)));
-                foreach (var child in Enumerable.Range(0, go.transform.childCount).Select(go.transform.GetChild)) Print(child.gameObject, depth + 1);
-            }
             foreach (var root in PlayerLoop.SceneObjects.Where(o => o.transform.parent == null)) Print(root, 0);
             return;
         }

@@ -84,7 +84,7 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
         public override string ToString() =>
-            "Material" + string.Concat(floats.Select(f => string.Format(CultureInfo.InvariantCulture, " {0}={1}", Shader.PropertyName(f.Key), f.Value)));
+            "Material" + string.Concat(floats.Select(f => string.Format(CultureInfo.InvariantCulture, " {0}={1}", Shader.PropertyName(f.Key), f.Value + 0f)));
     }
 
     public class Renderer : Component

@@ -1,5 +1,6 @@
 // Stands in for the game engine's WWW and WWWForm: the POST is really sent (form-urlencoded); WWW is
-// done when the answer came, and a failure is kept in `error`, never thrown.
+// done when the answer came (the frame that waits on it lasts until then), and a failure is kept in
+// `error`, never thrown.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -27,7 +28,7 @@ namespace UnityEngine
         public string error { get; private set; }
         public string text { get; private set; }
         public bool isDone => task.IsCompleted;
-        public override bool keepWaiting => !isDone;
+        public override bool keepWaiting => !task.Wait(client.Timeout);
 
         public WWW(string url, byte[] postData)
         {
