@@ -647,11 +647,13 @@ public class Menu : MonoBehaviour
 	}
 	/// <summary>
 	/// Divisibility game at level 1. Each level turns on one more of the anima flags (1: anima2; 2:
-	/// anima2 and anima1; 3: all three), and none of the levels clear them.
+	/// anima2 and anima1; 3: all three) and clears the others.
 	/// </summary>
 	public void MultiAnimaciones1(int dific)
 	{
 		AnimaHexagonosFlotantes.anima2 = true;
+		AnimaHexagonosFlotantes.anima1 = false;
+		AnimaHexagonosFlotantes.anima3 = false;
 
 		// dific must be 0..3; a larger value throws before the name check.
 		Ejercicios.limInf = SoldierintervaloInf[dific];
@@ -679,6 +681,7 @@ public class Menu : MonoBehaviour
 	{
 		AnimaHexagonosFlotantes.anima2 = true;
 		AnimaHexagonosFlotantes.anima1 = true;
+		AnimaHexagonosFlotantes.anima3 = false;
 
 		Ejercicios.limInf = SoldierintervaloInf[dific];
 		Ejercicios.limSup = SoldierintervaloSup[dific];
