@@ -1,6 +1,8 @@
 // Drives the game through player/'s own code, as typed commands would.
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -51,4 +53,29 @@ class Juego
         return Do($"type textnombre {nombre}", $"type textusuario {usuario}", $"type textcontra {contra}",
             $"type textcontra2 {contra2}", grado == null ? "" : $"type grado {grado}", "click Registrarse.RealizarRegistro");
     }
+
+    public static int[] Numeros(string texto) =>
+        Regex.Matches(Regex.Replace(texto, @"\d+:\d+", ""), @"-?\d+").Select(m => int.Parse(m.Value)).ToArray();
+
+    // The one option whose value answers the problem.
+    public static int Unica(string[] opciones, int respuesta)
+    {
+        var buenas = Enumerable.Range(0, 4).Where(i => Numeros(opciones[i])[0] == respuesta).ToArray();
+        Assert.Single(buenas);
+        return buenas[0];
+    }
+
+    // The answer of a word problem of topic 2 (addition) to 5 (division), from its numbers.
+    public static System.Func<string, string[], int> Aritmetica(int tema) => (pregunta, opciones) =>
+    {
+        var n = Numeros(pregunta);
+        int a = System.Math.Abs(n[0]), b = n[1];
+        return Unica(opciones, tema switch
+        {
+            2 => -a + b,
+            3 => pregunta.Contains("murió") ? a - b : -a - b,
+            4 => pregunta.Contains("egresos") ? -n[0] * b : pregunta.Contains("submarino") ? -a * b : n[0] * b,
+            _ => -a + a / b,
+        });
+    };
 }

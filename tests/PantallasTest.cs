@@ -135,17 +135,6 @@ public class PantallasTest
         Assert.True(j.Visible("botonFinalizar"));
     }
 
-    static int[] Numeros(string texto) =>
-        Regex.Matches(Regex.Replace(texto, @"\d+:\d+", ""), @"-?\d+").Select(m => int.Parse(m.Value)).ToArray();
-
-    // The one option whose value answers the problem.
-    static int Unica(string[] opciones, int respuesta)
-    {
-        var buenas = Enumerable.Range(0, 4).Where(i => Numeros(opciones[i])[0] == respuesta).ToArray();
-        Assert.Single(buenas);
-        return buenas[0];
-    }
-
     [Fact]
     public void Quiz_WithSupport_AsksTheGoal_FiveDivisibilityQuestions_JudgesAndSaves()
     {
@@ -157,8 +146,8 @@ public class PantallasTest
 
         Responder(j, (pregunta, opciones) =>
         {
-            int divisor = Numeros(pregunta)[0];
-            return Unica(opciones.Select(o => Numeros(o).All(x => x % divisor == 0) ? 1 : 0).Select(x => x.ToString()).ToArray(), 1);
+            int divisor = Juego.Numeros(pregunta)[0];
+            return Juego.Unica(opciones.Select(o => Juego.Numeros(o).All(x => x % divisor == 0) ? 1 : 0).Select(x => x.ToString()).ToArray(), 1);
         }, 3);
         Assert.Equal("Aciertos:3\n <color='#00FF00FF'>Alcanzaste tu meta. Tú puedes con esto y más.</color>", j.Texto("Pregunta"));
         Assert.Equal(3, PlayerPrefs.GetInt("Quiz-Criterios de Divisivilidad-1001-Reto 1"));
@@ -167,20 +156,6 @@ public class PantallasTest
         j.Do("click Quiz.IrMenu");
         Assert.Equal(3.ToString("F1"), j.Texto("T1Quiz1"));
     }
-
-    // The answer of a word problem of topic 2 (addition) to 5 (division), from its numbers.
-    static System.Func<string, string[], int> Aritmetica(int tema) => (pregunta, opciones) =>
-    {
-        var n = Numeros(pregunta);
-        int a = System.Math.Abs(n[0]), b = n[1];
-        return Unica(opciones, tema switch
-        {
-            2 => -a + b,
-            3 => pregunta.Contains("murió") ? a - b : -a - b,
-            4 => pregunta.Contains("egresos") ? -n[0] * b : pregunta.Contains("submarino") ? -a * b : n[0] * b,
-            _ => -a + a / b,
-        });
-    };
 
     [Theory]
     [InlineData(2, "Adición de Enteros")]
@@ -191,7 +166,7 @@ public class PantallasTest
     {
         var j = Juego.Estudiante("Ana", "701");
         j.Do($"click Menu.QuizTema{tema} 1", "click Quiz.Realizar_Pregunta_Autoeficacia");
-        Responder(j, Aritmetica(tema), 5);
+        Responder(j, Juego.Aritmetica(tema), 5);
         Assert.Equal(5, PlayerPrefs.GetInt($"Quiz-{nombre}-1001-Reto 1"));
     }
 
@@ -201,7 +176,7 @@ public class PantallasTest
         var j = Juego.Estudiante("Ana", "701");
         j.Do("click Menu.Evaluacion División de Enteros", "click Quiz.Realizar_Pregunta_Autoeficacia");
         Assert.Equal("evaluacion final", j.Texto("textTitle"));
-        Responder(j, Aritmetica(5), 0);
+        Responder(j, Juego.Aritmetica(5), 0);
         Assert.Equal("(División de Enteros-Evaluación Final-Nota: 0)", PlayerPrefs.GetString("Evaluacion-1001"));
         Assert.Equal(1, PlayerPrefs.GetInt("EvaFinal:División de Enteros1001"));
         j.Do("click Quiz.IrMenu");
