@@ -124,6 +124,7 @@ public class Player
         if (go == null) return;
         if (!Touches.Contains(message)) { output.WriteLine("MESSAGE is one of " + string.Join(", ", Touches)); return; }
         if (me == null || !me.activeInHierarchy) { output.WriteLine("the player is not in play"); return; }
+        if (!go.activeInHierarchy) { output.WriteLine($"{name} is hidden: nothing is touched"); return; }
         var colliders = go.Components.OfType<Collider>().ToArray();
         if (colliders.Length > 0 && !colliders.Any(c => c.enabled)) { output.WriteLine($"{name}'s collider is off: nothing is touched"); return; }
         object arg = message.StartsWith("OnTrigger") ? me.GetComponent<Collider>() : new Collision(me);

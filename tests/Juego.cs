@@ -34,6 +34,7 @@ class Juego
     public static string Escena => SceneManager.current;
     public bool Sigue => player.Running;
     public GameObject Obj(string nombre) => player.Find(nombre) ?? throw new Exception("no object " + nombre);
+    public bool Hay(string nombre) => player.Find(nombre) != null;
     public bool Visible(string nombre) => Obj(nombre).activeInHierarchy;
     public string Texto(string nombre) => Obj(nombre).GetComponent<Text>()?.text ?? Obj(nombre).GetComponent<TextMesh>().text;
 
