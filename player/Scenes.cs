@@ -151,6 +151,8 @@ static class Scenes
         var quiz = Obj("Quiz");
         Add<Quiz>(quiz);
         Obj("botonFinalizar", quiz, false);
+        var problema = Obj("SV_Panel3", quiz);
+        foreach (var letra in "ABCD") Texto("text" + letra, problema);
     }
 
     static void GameOver()
