@@ -134,16 +134,16 @@ public class Player
     // Unique names: the object's own, else its parent's name, "/" and its own, else that with #k.
     static Dictionary<GameObject, string> Names()
     {
-        var names = new Dictionary<GameObject, string>();
+        var unique = new Dictionary<GameObject, string>();
         var count = PlayerLoop.SceneObjects.GroupBy(o => o.name).ToDictionary(g => g.Key, g => g.Count());
         var taken = new Dictionary<string, int>();
         foreach (var go in PlayerLoop.SceneObjects.OrderBy(Depth))
         {
-            string name = count[go.name] == 1 || go.transform.parent == null ? go.name : names[go.transform.parent.gameObject] + "/" + go.name;
+            string name = count[go.name] == 1 || go.transform.parent == null ? go.name : unique[go.transform.parent.gameObject] + "/" + go.name;
             taken[name] = taken.TryGetValue(name, out int k) ? k + 1 : 1;
-            names[go] = taken[name] == 1 ? name : name + "#" + taken[name];
+            unique[go] = taken[name] == 1 ? name : name + "#" + taken[name];
         }
-        return names;
+        return unique;
     }
 
     static int Depth(GameObject go) => go.transform.parent == null ? 0 : 1 + Depth(go.transform.parent.gameObject);

@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+    public enum ForceMode { Acceleration }
 
     public class Rigidbody : Component
     {
@@ -79,9 +79,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader { get; }
         readonly SortedDictionary<int, float> floats = new SortedDictionary<int, float>();
-        public Material(Shader shader) { this.shader = shader; }
+        public Material(Shader shader) { }
         public void SetFloat(int nameID, float value) => floats[nameID] = value;
         public override string ToString() =>
             "Material" + string.Concat(floats.Select(f => string.Format(CultureInfo.InvariantCulture, " {0}={1}", Shader.PropertyName(f.Key), f.Value + 0f)));

@@ -24,26 +24,21 @@ namespace UnityEngine
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
         readonly Task task;
 
-        public string url { get; }
         public string error { get; private set; }
-        public string text { get; private set; }
-        public bool isDone => task.IsCompleted;
         public override bool keepWaiting => !task.Wait(client.Timeout);
 
         public WWW(string url, byte[] postData)
         {
-            this.url = url;
-            task = Send(postData);
+            task = Send(url, postData);
         }
 
-        async Task Send(byte[] postData)
+        async Task Send(string url, byte[] postData)
         {
             try
             {
                 var content = new ByteArrayContent(postData);
                 content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/x-www-form-urlencoded");
                 var answer = await client.PostAsync(url, content).ConfigureAwait(false);
-                text = await answer.Content.ReadAsStringAsync().ConfigureAwait(false);
                 if (!answer.IsSuccessStatusCode) error = (int)answer.StatusCode + " " + answer.ReasonPhrase;
             }
             catch (Exception e)
