@@ -11,7 +11,7 @@ using Xunit;
 public class FormularioTest
 {
     [Fact]
-    public void Send_PostsTheSelectedStudentsRecordAsFormFields()
+    public async Task Send_PostsTheSelectedStudentsRecordAsFormFields()
     {
         var libre = new TcpListener(IPAddress.Loopback, 0);
         libre.Start();
@@ -37,8 +37,8 @@ public class FormularioTest
                 return cuerpo;
             });
             j.Do("click Canvas.Send");
-            Assert.True(llegada.Wait(10000));
-            var campos = llegada.Result.Split('&').Select(c => c.Split('='))
+            Assert.Same(llegada, await Task.WhenAny(llegada, Task.Delay(10000)));
+            var campos = (await llegada).Split('&').Select(c => c.Split('='))
                 .ToDictionary(c => WebUtility.UrlDecode(c[0]), c => WebUtility.UrlDecode(c[1]));
             Assert.Equal(7, campos.Count);
             Assert.Equal("Ana Ruiz", campos["entry.1532994144"]);
