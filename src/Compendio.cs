@@ -47,12 +47,11 @@ public class Compendio : MonoBehaviour {
 		PanelDetalle.SetActive (false);
 		PanelEstudiante.SetActive (true);
 		//Creando los tamaños del content
-		PlayerPrefs.SetInt ("registrados", 1010);
 		content.GetComponent<RectTransform>().sizeDelta = new Vector2(1600, 85 * (PlayerPrefs.GetInt ("registrados")-1000));
 
 
 
-		for(int i=1001; i<PlayerPrefs.GetInt("registrados"); i++)
+		for(int i=1001; i<=PlayerPrefs.GetInt("registrados"); i++)
 		{
 			//Codigo de los estudiantes
 			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;

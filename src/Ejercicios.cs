@@ -276,6 +276,24 @@ public class Ejercicios : MonoBehaviour {
         }
     }
 
+    //Si quedan menos valores distintos que botones, completa los botones sobrantes con valores nuevos
+    private void CompletarOpciones(int j)
+    {
+        int mayor = AuxOpciones[0];
+        for (int h = 1; h < j; h++)
+        {
+            if (AuxOpciones[h] > mayor)
+            {
+                mayor = AuxOpciones[h];
+            }
+        }
+        for (; j < totalOpciones; j++)
+        {
+            mayor++;
+            AuxOpciones[j] = mayor;
+        }
+    }
+
     //Permite crear unas posibles opciones de respuesta para la suma
     private void CrearOpcionesSuma()
     {
@@ -322,6 +340,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -401,6 +420,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -474,6 +494,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -548,6 +569,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -623,6 +645,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -697,6 +720,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando
@@ -773,6 +797,7 @@ public class Ejercicios : MonoBehaviour {
                 j++;
             }
         }
+        CompletarOpciones(j);
         //----------------------------------------
 
         //Garantizar aleatoreidad desordenando

@@ -19,7 +19,7 @@ public class ExampleWheelController : MonoBehaviour
         m_Rigidbody.maxAngularVelocity = 100f;
     }
 
-    void Update()
+    void FixedUpdate()
     {
         // Up wins when both keys are held.
         if (Input.GetKey(KeyCode.UpArrow))

@@ -341,7 +341,7 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 
 		}
 		string[] ss = new string[]{"A). ","B). ","C). ","D). "};
-		string[] ms = new string[]{" m."," °C."," pesos."," m.", " m."};
+		string[] ms = new string[]{" m."," °C."," pesos."," m.", " años."};
 		for(int i =0; i<4; i++)
 		{
 			textBotones[i].text = string.Empty + ss[i] + opcionesAux[i] + ms[a];
@@ -618,7 +618,7 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		Controles.GetComponentInChildren<Scrollbar>().value = 0.5f;
 		GameObject a = GameObject.FindWithTag("Player");
 		a.GetComponent<Transform>().position = new Vector3(a.GetComponent<Transform>().position.x,a.GetComponent<Transform>().position.y +3 , a.GetComponent<Transform>().position.z);
-		a.GetComponent<Transform>().Rotate(new Vector3(a.GetComponent<Transform>().rotation.eulerAngles.x,a.GetComponent<Transform>().rotation.eulerAngles.y,180),Space.World);		
+		a.GetComponent<Transform>().Rotate(new Vector3(0,0,180),Space.World);		
 		PanelJuego.SetActive(true);
 		PanelConfig.SetActive(false);     
 		Time.timeScale = 1;

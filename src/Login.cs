@@ -33,7 +33,8 @@ public class Login : MonoBehaviour {
 		bool encontrado = false;
 		for(int i = 1001; i<1100; i++)
 		{
-			if(textUsuarioEst.text == PlayerPrefs.GetString("usuario" + i) && textContraEst.text == PlayerPrefs.GetString("contra" + i) && textUsuarioEst.text != string.Empty && textContraEst.text != string.Empty)
+			//Una cuenta guardada sin sal conserva su contraseña como se escribio
+			if(textUsuarioEst.text == PlayerPrefs.GetString("usuario" + i) && (PlayerPrefs.GetString("sal" + i) == string.Empty ? textContraEst.text : Cifrar(textContraEst.text, PlayerPrefs.GetString("sal" + i))) == PlayerPrefs.GetString("contra" + i) && textUsuarioEst.text != string.Empty && textContraEst.text != string.Empty)
 				{					
 					encontrado = true;
 					idest = i;					
@@ -57,6 +58,11 @@ public class Login : MonoBehaviour {
 			StartCoroutine(Alerta());
 		}	
 		
+	}
+	//La contraseña se guarda derivada con PBKDF2 y la sal del estudiante, nunca en texto plano
+	public static string Cifrar(string contra, string sal)
+	{
+		return System.Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(Encoding.UTF8.GetBytes(contra), Encoding.UTF8.GetBytes(sal), 100000, HashAlgorithmName.SHA256, 32));
 	}
 	public void Salir()
 	{

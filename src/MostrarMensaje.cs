@@ -9,6 +9,7 @@ public class MostrarMensaje : MonoBehaviour
     {
         Mensaje.gameObject.SetActive(true);
         Mensaje.text = "" + texto;
+        StopAllCoroutines();
         StartCoroutine(Esperar());
     }
     /// <summary>

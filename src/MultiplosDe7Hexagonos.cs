@@ -32,7 +32,8 @@ public class MultiplosDe7Hexagonos : MonoBehaviour
                 Destroy(gameObject);
 
             }
-            StartCoroutine(Wait());
+            // The tile is destroyed, so Wait runs on the corridor, which stays.
+            corredor1.GetComponent<MultiplosDe7>().StartCoroutine(Wait());
         }
     }
     IEnumerator Wait()

@@ -587,7 +587,7 @@ public class Quiz : MonoBehaviour {
             opcionesABCD[randomIndex] = auxCorrecta;
         }
         string[] letras = { "A). ", "B). ", "C). ", "D). " };
-        string[] unidades = { " m.", " °C.", " pesos.", " m." , " m."};
+        string[] unidades = { " m.", " °C.", " pesos.", " m." , " años."};
         for (int i = 0; i < 4; i++)
         {
             textBotones[i].text = "" + letras[i] + opcionesAux[i] + unidades[auxAle];

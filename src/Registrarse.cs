@@ -22,8 +22,7 @@ public class Registrarse : MonoBehaviour
 			//Añade el nuevo regristro desde la posicion 1001 a un valor maximo de 1100
 			for (int i = 1001; i < 1100; i++)
 			{
-				if (textusuario.text == PlayerPrefs.GetString("usuario" + i) && textcontra.text == PlayerPrefs.GetString("contra" + i)
-					&& textusuario.text != string.Empty && textcontra.text != string.Empty)
+				if (textusuario.text == PlayerPrefs.GetString("usuario" + i) && textusuario.text != string.Empty)
 				{
 					noexistencia = -100;
 				}
@@ -37,11 +36,13 @@ public class Registrarse : MonoBehaviour
 					}
 				}
 			}
-			if (noexistencia == 99)
+			if (noexistencia == 99 && noregistrado)
 			{
 				PlayerPrefs.SetString("nombre" + posicion, textnombre.text);
 				PlayerPrefs.SetString("usuario" + posicion, textusuario.text);
-				PlayerPrefs.SetString("contra" + posicion, textcontra.text);
+				string sal = System.Guid.NewGuid().ToString();
+				PlayerPrefs.SetString("sal" + posicion, sal);
+				PlayerPrefs.SetString("contra" + posicion, Login.Cifrar(textcontra.text, sal));
 				PlayerPrefs.SetInt("registrados", posicion);
 				Login.idest = posicion;
 

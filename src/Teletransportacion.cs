@@ -50,7 +50,7 @@ public class Teletransportacion : MonoBehaviour
         if (subject.transform.rotation.z != 0)
         {
             Debug.Log("Girando en Z");
-            subject.GetComponent<Transform>().Rotate(subject.transform.rotation.x, subject.transform.rotation.y, 0);
+            subject.transform.rotation = Quaternion.Euler(subject.transform.rotation.eulerAngles.x, subject.transform.rotation.eulerAngles.y, 0);
         }
         inside = false;
         Canvas.GetComponent<Ejercicios>().Start();

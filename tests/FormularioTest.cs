@@ -28,7 +28,7 @@ public class FormularioTest
             j.Do("wait 4");
             PlayerPrefs.SetString("Temas-1001", "(Adición de Enteros - Reto 1 - Fácil - 300)");
             j.Do("type textNombreDoc Tesis", "type textContraDoc PASSWORD_PLACEHOLDER", "click Login.IngresarDocente",
-                "click PanelBoton/botonVer(Clone).Detalle_De_Estudiante");
+                "click botonVer(Clone).Detalle_De_Estudiante");
             var llegada = Task.Run(() =>
             {
                 var pedido = servicio.GetContext();

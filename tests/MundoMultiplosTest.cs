@@ -66,6 +66,8 @@ public class MundoMultiplosTest
         j.Do($"player OnTriggerEnter corredor1/Piso{otro:000}");
         Assert.False(j.Hay($"corredor1/Piso{otro:000}"));
         Assert.False(j.Obj("corredor1").GetComponent<MeshCollider>().enabled || j.Obj("corredor2").GetComponent<MeshCollider>().enabled);
+        j.Do("wait 2");
+        Assert.True(j.Obj("corredor1").GetComponent<MeshCollider>().enabled && j.Obj("corredor2").GetComponent<MeshCollider>().enabled);
         j.Do("player OnTriggerEnter Vacio", "wait 3.1");
         Assert.True(j.Obj("corredor1").GetComponent<MeshCollider>().enabled && j.Obj("corredor2").GetComponent<MeshCollider>().enabled);
 

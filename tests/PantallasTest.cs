@@ -26,8 +26,8 @@ public class PantallasTest
         var j = new Juego("Registrar");
         j.Registrar("Ana Ruiz", "ana", "c1", "c1", "701");
         Assert.Equal("El usuario ana se ha registrado con exito", j.Texto("textMensaje"));
-        Assert.Equal(("Ana Ruiz", "ana", "c1", 0),
-            (PlayerPrefs.GetString("nombre1001"), PlayerPrefs.GetString("usuario1001"), PlayerPrefs.GetString("contra1001"), PlayerPrefs.GetInt("Autoeficacia1001")));
+        Assert.Equal(("Ana Ruiz", "ana", 0), (PlayerPrefs.GetString("nombre1001"), PlayerPrefs.GetString("usuario1001"), PlayerPrefs.GetInt("Autoeficacia1001")));
+        Assert.DoesNotContain("c1", PlayerPrefs.GetString("contra1001"));
         j.Do("wait 3.9");
         Assert.Equal("Registrar", Juego.Escena);
         j.Do("wait 0.2");
@@ -51,12 +51,15 @@ public class PantallasTest
     }
 
     [Fact]
-    public void Registro_OfTheSameUserAndPasswordAgain_IsRefused_VolverLoadsLogin()
+    public void Registro_OfTheSameUserAgain_IsRefused_VolverLoadsLogin()
     {
         var j = new Juego("Registrar");
         j.Registrar("Ana", "ana", "c1", "c1", "701");
         j.Do("wait 4");
         j.Registrar("Ana", "ana", "c1", "c1", "701");
+        Assert.Equal("Intentalo nuevamente", j.Texto("textMensaje"));
+        j.Do("wait 4");
+        j.Registrar("Ana Dos", "ana", "c2", "c2", "701");
         Assert.Equal("Intentalo nuevamente", j.Texto("textMensaje"));
         Assert.Equal("", PlayerPrefs.GetString("usuario1002"));
         j.Do("click Registrarse.Volver");
@@ -228,7 +231,8 @@ public class PantallasTest
         PlayerPrefs.SetString("Temas-1002", "(Adición de Enteros - Reto 1 - Fácil - 300)(División de Enteros - Reto 2 - Medio - 90)");
         PlayerPrefs.SetString("ComoSientes-1002", "(Adición-Fácil-Tesientes: 4)");
         j.Do("type textNombreDoc Tesis", "type textContraDoc PASSWORD_PLACEHOLDER", "click Login.IngresarDocente");
-        Assert.Equal(new[] { "1002", "Beto", "beto", "c2" },
+        Assert.Equal(2, j.Obj("PanelCod").transform.childCount);
+        Assert.Equal(new[] { "1002", "Beto", "beto", PlayerPrefs.GetString("contra1002") },
             new[] { "PanelCod", "PanelEst", "PanelUsuario", "PanelContra" }.Select(p => j.Texto(p + "/ObjetoTexto(Clone)#2")));
 
         j.Do("click PanelBoton/botonVer(Clone)#2.Detalle_De_Estudiante");

@@ -79,6 +79,16 @@ public class PistasTest
             Assert.All(operandos, x => Assert.InRange(x, Ejercicios.limInf, Ejercicios.limSup));
             j.Do("click Canvas.Ejercicios.Start");
         }
+        // Operands of 0 leave fewer distinct results than six buttons: the buttons still differ.
+        (Ejercicios.limInf, Ejercicios.limSup) = (-1, 1);
+        for (int vez = 0; vez < 100; vez++)
+        {
+            var e = j.Obj("Canvas").GetComponent<Ejercicios>();
+            var textos = new[] { e.textA, e.textB, e.textC, e.textD, e.textE, e.textF }.Take(e.totalOpciones);
+            Assert.Equal(e.totalOpciones, textos.Select(t => t.text.Substring(4)).Distinct().Count());
+            Correcta(j);
+            j.Do("click Canvas.Ejercicios.Start");
+        }
     }
 
     [Fact]

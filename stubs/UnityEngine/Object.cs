@@ -170,6 +170,8 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) => PlayerLoop.StartRoutine(this, routine);
 
+        public void StopAllCoroutines() => PlayerLoop.StopRoutines(this);
+
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
             PlayerLoop.AddInvoke(this, methodName, time, repeatRate);
     }
