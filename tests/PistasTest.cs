@@ -23,11 +23,12 @@ public class PistasTest
     static int Valor(Juego j) =>
         Convert.ToInt32(new DataTable().Compute(j.Texto("textEnunciado").Replace(")(", ")*("), null));
 
-    // The button that holds the exercise's result, which must be the only one.
+    // The button that holds the exercise's result, which must be the only one; no two buttons show the same value.
     static int Correcta(Juego j)
     {
         var e = j.Obj("Canvas").GetComponent<Ejercicios>();
         var textos = new[] { e.textA, e.textB, e.textC, e.textD, e.textE, e.textF };
+        Assert.Equal(e.totalOpciones, textos.Take(e.totalOpciones).Select(t => t.text.Substring(4)).Distinct().Count());
         var buenas = Enumerable.Range(0, e.totalOpciones).Where(i => textos[i].text == $"{Letras[i]}). {Valor(j)}").ToArray();
         Assert.Single(buenas);
         return buenas[0];
@@ -83,9 +84,6 @@ public class PistasTest
         (Ejercicios.limInf, Ejercicios.limSup) = (-1, 1);
         for (int vez = 0; vez < 100; vez++)
         {
-            var e = j.Obj("Canvas").GetComponent<Ejercicios>();
-            var textos = new[] { e.textA, e.textB, e.textC, e.textD, e.textE, e.textF }.Take(e.totalOpciones);
-            Assert.Equal(e.totalOpciones, textos.Select(t => t.text.Substring(4)).Distinct().Count());
             Correcta(j);
             j.Do("click Canvas.Ejercicios.Start");
         }
