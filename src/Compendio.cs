@@ -54,31 +54,31 @@ public class Compendio : MonoBehaviour {
 		for(int i=1001; i<=PlayerPrefs.GetInt("registrados"); i++)
 		{
 			//Codigo de los estudiantes
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + i;
 			new_go.transform.SetParent(PanelCod.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
 
 			//Nombres de los estudiantes
-			GameObject new_go1 = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go1 = Instantiate(ObjetoTexto);
 			new_go1.GetComponentInChildren<Text>().text = string.Empty +  PlayerPrefs.GetString("nombre"+i);
 			new_go1.transform.SetParent(PanelEst.transform);
 			new_go1.transform.localScale = ObjetoTexto.transform.localScale;
 
 			//Nombre de usuario de los estudiantes
-			GameObject new_go2 = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go2 = Instantiate(ObjetoTexto);
 			new_go2.GetComponentInChildren<Text>().text = string.Empty +  PlayerPrefs.GetString("usuario"+i);
 			new_go2.transform.SetParent(PanelUsuario.transform);
 			new_go2.transform.localScale = ObjetoTexto.transform.localScale;
 
 			//Contraseña de los estudiantes
-			GameObject new_go3 = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go3 = Instantiate(ObjetoTexto);
 			new_go3.GetComponentInChildren<Text>().text = string.Empty + PlayerPrefs.GetString("contra"+i);
 			new_go3.transform.SetParent(PanelContra.transform);
 			new_go3.transform.localScale = ObjetoTexto.transform.localScale;
 
 			//Boton Ver Estudiante
-			GameObject new_go4 = Instantiate(botonVer) as GameObject;
+			GameObject new_go4 = Instantiate(botonVer);
 			new_go4.GetComponent<VerProgreso>().codAux = i;
 			new_go4.transform.SetParent(PanelBoton.transform);
 			new_go4.transform.localScale = botonVer.transform.localScale;
@@ -103,7 +103,7 @@ public class Compendio : MonoBehaviour {
 		//Armando el panel de temas
 		for(int i=0; i<todosTemas.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosTemas[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelTemas.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
@@ -117,7 +117,7 @@ public class Compendio : MonoBehaviour {
 		todosAutoeficacia = autoeficacia.Split(MyChar);
 		for(int i=0; i<todosAutoeficacia.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosAutoeficacia[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelAutoeficacia.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
@@ -131,7 +131,7 @@ public class Compendio : MonoBehaviour {
 		todosQuices = quices.Split(MyChar);
 		for(int i=0; i<todosQuices.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosQuices[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelQuices.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
@@ -146,7 +146,7 @@ public class Compendio : MonoBehaviour {
 
 		for(int i=0; i<todosEvaluaciones.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosEvaluaciones[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelEvaluaciones.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
@@ -161,7 +161,7 @@ public class Compendio : MonoBehaviour {
 
 		for(int i=0; i<todosJuicio.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosJuicio[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelJuicios.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
@@ -176,7 +176,7 @@ public class Compendio : MonoBehaviour {
 
 		for(int i=0; i<todosComoSientes.Length; i++)
 		{
-			GameObject new_go = Instantiate(ObjetoTexto) as GameObject;
+			GameObject new_go = Instantiate(ObjetoTexto);
 			new_go.GetComponentInChildren<Text>().text = string.Empty + todosComoSientes[i].Replace("(",string.Empty).Replace(")",string.Empty);
 			new_go.transform.SetParent(PanelComoSientes.transform);
 			new_go.transform.localScale = ObjetoTexto.transform.localScale;
