@@ -17,10 +17,10 @@ public class Camara : MonoBehaviour
     public void Empezar()
     {
         ControlPlayer.GetComponent<Canvas>().enabled = true;
-        camFinal.GetComponent<Transform>().gameObject.SetActive(false);
-        PanelPlayer.GetComponent<Transform>().gameObject.SetActive(true);
-        PanelInicial.GetComponent<Transform>().gameObject.SetActive(false);
-        Player.GetComponent<Transform>().gameObject.SetActive(true);
+        camFinal.SetActive(false);
+        PanelPlayer.SetActive(true);
+        PanelInicial.SetActive(false);
+        Player.SetActive(true);
     }
     /// <summary>
     /// Cycles 1→2→3→1, one step per call because of the else-if chain. If no camera is active in
@@ -29,21 +29,21 @@ public class Camara : MonoBehaviour
     public void CambiarCamara()
     {
         // Only the first active camera is switched, so any other active camera stays on.
-        if (cam1.gameObject.activeInHierarchy)
+        if (cam1.activeInHierarchy)
         {
-            cam1.GetComponent<Transform>().gameObject.SetActive(false);
-            cam2.GetComponent<Transform>().gameObject.SetActive(true);
+            cam1.SetActive(false);
+            cam2.SetActive(true);
 
         }
-        else if(cam2.gameObject.activeInHierarchy)
+        else if(cam2.activeInHierarchy)
         {
-            cam2.GetComponent<Transform>().gameObject.SetActive(false);
-            cam3.GetComponent<Transform>().gameObject.SetActive(true);
+            cam2.SetActive(false);
+            cam3.SetActive(true);
         }
-        else if(cam3.gameObject.activeInHierarchy)
+        else if(cam3.activeInHierarchy)
         {
-            cam3.GetComponent<Transform>().gameObject.SetActive(false);
-            cam1.GetComponent<Transform>().gameObject.SetActive(true);
+            cam3.SetActive(false);
+            cam1.SetActive(true);
         }
     }
 }

@@ -11,14 +11,14 @@ public class Portal : MonoBehaviour
         if (other.tag=="Player")
         {
             // The final camera comes on first; the player is hidden while it shows.
-            camFinal.GetComponent<Transform>().gameObject.SetActive(true);
+            camFinal.SetActive(true);
             StartCoroutine(Wait(other));
         }
     }
 
     IEnumerator Wait(Collider other)
     {
-        other.GetComponent<Transform>().gameObject.SetActive(false);
+        other.gameObject.SetActive(false);
         yield return new WaitForSecondsRealtime(1);
         // Set before the load so the GameOver scene reads a passed level.
         GameOver.JuegoSuperado = true;

@@ -34,21 +34,21 @@ public class Renacer : MonoBehaviour
     IEnumerator Wait(Collider other)
     {
         yield return new WaitForSecondsRealtime(0.01f);
-        other.GetComponentInChildren<Transform>().GetChild(0).GetComponentInChildren<Transform>().GetChild(0).gameObject.SetActive(true);
+        other.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
         yield return new WaitForSecondsRealtime(0.01f);
-        other.GetComponent<Transform>().gameObject.SetActive(false);
+        other.gameObject.SetActive(false);
         GetComponent<Transform>().GetChild(0).gameObject.SetActive(true);
         yield return new WaitForSecondsRealtime(4.1f);
-        other.GetComponentInChildren<Transform>().GetChild(0).GetComponentInChildren<Transform>().GetChild(0).gameObject.SetActive(true);
+        other.transform.GetChild(0).GetChild(0).gameObject.SetActive(true);
         other.GetComponent<Transform>().position = GetComponent<Transform>().GetChild(0).position;
         other.GetComponent<Transform>().rotation = GetComponent<Transform>().GetChild(0).rotation;
         yield return new WaitUntil(() => FinalDelJuegoCarros.vidas >= 1);
 		yield return new WaitForSecondsRealtime(0.1f);
-		other.GetComponent<Transform>().gameObject.SetActive(true);
+		other.gameObject.SetActive(true);
         Canvas.GetComponent<Ejercicios>().ActualizarVidas();
         GetComponent<Transform>().GetChild(0).gameObject.SetActive(false);
         yield return new WaitForSecondsRealtime(4.1f);
-        other.GetComponentInChildren<Transform>().GetChild(0).GetComponentInChildren<Transform>().GetChild(0).gameObject.SetActive(false);
+        other.transform.GetChild(0).GetChild(0).gameObject.SetActive(false);
         yield return new WaitForSecondsRealtime(0.1f);
         CamPrincipal.GetComponent<DriftCamera>().enabled = true;
         AndamiajeJuego.entendido = false;

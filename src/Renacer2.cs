@@ -47,12 +47,12 @@ public class Renacer2 : MonoBehaviour
 
             
             // The saved checkpoint's children are reactivated before the player is placed there.
-            for (int i = 0; i < Cube[posicionSalvada].gameObject.transform.childCount; i++)
+            for (int i = 0; i < Cube[posicionSalvada].transform.childCount; i++)
             {
                 Cube[posicionSalvada].GetComponent<Transform>().GetChild(i).gameObject.SetActive(true);
             }
             // The player stays hidden until Wait has a life to spend.
-            other.GetComponent<Transform>().gameObject.SetActive(false);
+            other.gameObject.SetActive(false);
             other.gameObject.GetComponent<Transform>().SetParent(null);
 
             other.GetComponent<Transform>().position = Cube[posicionSalvada].GetComponent<Transform>().position;
@@ -80,7 +80,7 @@ public class Renacer2 : MonoBehaviour
         // The respawn waits for at least one life, and that life is deducted only once the player
         // reappears.
         yield return new WaitUntil(() => FinalJuegoSoldier.vidasSoldier >= 1);
-        other.GetComponent<Transform>().gameObject.SetActive(true);
+        other.gameObject.SetActive(true);
         FinalJuegoSoldier.vidasSoldier -= 1;
         GameObject canvas = GameObject.FindWithTag("Canvas");
         canvas.GetComponent<FinalJuegoSoldier>().ActualizarPuntos();

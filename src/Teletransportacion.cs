@@ -44,13 +44,13 @@ public class Teletransportacion : MonoBehaviour
         gameObject.SetActive(false);
 		PortalB.gameObject.SetActive(true);
 		PortalA_siguiente.SetActive(true);
-		subject.transform.position = PortalB.transform.position;
-		subject.transform.rotation = PortalB.transform.rotation;
+		subject.position = PortalB.position;
+		subject.rotation = PortalB.rotation;
         subject.GetComponent<MeshCollider>().enabled = true;
-        if (subject.transform.rotation.z != 0)
+        if (subject.rotation.z != 0)
         {
             Debug.Log("Girando en Z");
-            subject.transform.rotation = Quaternion.Euler(subject.transform.rotation.eulerAngles.x, subject.transform.rotation.eulerAngles.y, 0);
+            subject.rotation = Quaternion.Euler(subject.rotation.eulerAngles.x, subject.rotation.eulerAngles.y, 0);
         }
         inside = false;
         Canvas.GetComponent<Ejercicios>().Start();
