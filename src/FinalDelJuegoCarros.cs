@@ -74,7 +74,7 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		else
 		if(Ejercicios.Multiplicacion || Ejercicios.Multiplicacion2)
 		{
-			ProblemaMutiplicacion();			
+			ProblemaMultiplicacion();			
 		}
 		else
 		if(Ejercicios.Division)
@@ -209,19 +209,19 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		opcionesAux[0] = d;
 
 		int it = 0;		
-		bool finded;
+		bool duplicado;
 		for(int i =0; i<opcionesAux.Length; i++)
 		{
-			finded = false;
+			duplicado = false;
 			for(int j =0; j<it; j++)
 			{
 				if(opcionesAux[i] == opcionesAux[j])
 				{
-					finded = true;												
+					duplicado = true;												
 					break;										
 				}
 			}
-			if(!finded)
+			if(!duplicado)
 			{							
 				opcionesAux[it] = opcionesAux[i];
 				it++;
@@ -309,19 +309,19 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		opcionesAux[0] = d;
 
 		int it = 0;		
-		bool finded;
+		bool duplicado;
 		for(int i =0; i<opcionesAux.Length; i++)
 		{
-			finded = false;
+			duplicado = false;
 			for(int j =0; j<it; j++)
 			{
 				if(opcionesAux[i] == opcionesAux[j])
 				{
-					finded = true;												
+					duplicado = true;												
 					break;										
 				}
 			}
-			if(!finded)
+			if(!duplicado)
 			{											
 				opcionesAux[it] = opcionesAux[i];
 				it++;
@@ -347,7 +347,7 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 			textBotones[i].text = string.Empty + ss[i] + opcionesAux[i] + ms[a];
 		}
 	}
-	void ProblemaMutiplicacion()
+	void ProblemaMultiplicacion()
 	{
 		int a = Random.Range(0,5);
 		int b = 0;
@@ -430,19 +430,19 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		opcionesAux[0] = d;
 
 		int it = 0;		
-		bool finded;
+		bool duplicado;
 		for(int i =0; i<opcionesAux.Length; i++)
 		{
-			finded = false;
+			duplicado = false;
 			for(int j =0; j<it; j++)
 			{
 				if(opcionesAux[i] == opcionesAux[j])
 				{
-					finded = true;												
+					duplicado = true;												
 					break;										
 				}
 			}
-			if(!finded)
+			if(!duplicado)
 			{											
 				opcionesAux[it] = opcionesAux[i];
 				it++;
@@ -533,19 +533,19 @@ public class FinalDelJuegoCarros : MonoBehaviour {
 		opcionesAux[0] = f;
 
 		int it = 0;		
-		bool finded;
+		bool duplicado;
 		for(int i =0; i<opcionesAux.Length; i++)
 		{
-			finded = false;
+			duplicado = false;
 			for(int j =0; j<it; j++)
 			{
 				if(opcionesAux[i] == opcionesAux[j])
 				{
-					finded = true;												
+					duplicado = true;												
 					break;										
 				}
 			}
-			if(!finded)
+			if(!duplicado)
 			{											
 				opcionesAux[it] = opcionesAux[i];
 				it++;

@@ -668,7 +668,7 @@ public class Menu : MonoBehaviour
 			FinalJuegoSoldier.nombreSoldier = "" + name.text;
 			if (Login.Autoeficacia)
 			{
-				StartCoroutine(CargarEscenaSolider());
+				StartCoroutine(CargarEscenaSoldier());
 			}
 			else
 			{
@@ -695,7 +695,7 @@ public class Menu : MonoBehaviour
 			FinalJuegoSoldier.nombreSoldier = "" + name.text;
 			if (Login.Autoeficacia)
 			{
-				StartCoroutine(CargarEscenaSolider());
+				StartCoroutine(CargarEscenaSoldier());
 			}
 			else
 			{
@@ -722,7 +722,7 @@ public class Menu : MonoBehaviour
 			FinalJuegoSoldier.nombreSoldier = "" + name.text;
 			if (Login.Autoeficacia)
 			{
-				StartCoroutine(CargarEscenaSolider());
+				StartCoroutine(CargarEscenaSoldier());
 			}
 			else
 			{
@@ -812,7 +812,7 @@ public class Menu : MonoBehaviour
 	/// Waits on continuar rather than a timer, so the scene does not change until
 	/// ResponderPregunta2 runs; if it never runs the coroutine waits forever.
 	/// </summary>
-	IEnumerator CargarEscenaSolider()
+	IEnumerator CargarEscenaSoldier()
 	{
 		panelPregunta1.SetActive(true);
 		yield return new WaitUntil(() => continuar==true);

@@ -171,7 +171,7 @@ public class Quiz : MonoBehaviour {
             else if (FinalDelJuegoCarros.Ctemas == "Sustracción de Enteros")
                 ProblemaSustraccion();
             else if (FinalDelJuegoCarros.Ctemas == "Multiplicación de Enteros")
-                ProblemaMutiplicacion();
+                ProblemaMultiplicacion();
             else if (FinalDelJuegoCarros.Ctemas == "División de Enteros")
                 ProblemaDivision();
         }
@@ -597,7 +597,7 @@ public class Quiz : MonoBehaviour {
     /// <summary>
     /// Same pipeline, using a signed quantity multiplied by a factor from 2 to 10.
     /// </summary>
-    private void ProblemaMutiplicacion()
+    private void ProblemaMultiplicacion()
     {
         int auxAle = Random.Range(0, 5); // 5 problematicas diferentes sobre la multiplicacion
         int numA = 0, numB = 0;
