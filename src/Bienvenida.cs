@@ -31,7 +31,7 @@ public class Bienvenida : MonoBehaviour {
 		{
 			paneles[i].SetActive(false);
 		}
-		paneles[bienvenido].SetActive(true);;
+		paneles[bienvenido].SetActive(true);
 	}
 
 

@@ -7,7 +7,7 @@ public class Repasar : MonoBehaviour
 	public GameObject PSustraccion;
 	public GameObject PMultiplicacion;
 	public GameObject PDivision;
-	UnityEngine.GameObject[] PRepaso;
+	GameObject[] PRepaso;
 	void Start()
 	{
 		if (FinalJuegoSoldier.Stemas!= string.Empty)
@@ -30,7 +30,7 @@ public class Repasar : MonoBehaviour
 		{
 			p = 1;
 		}
-		PRepaso = new UnityEngine.GameObject[] { PMultiplos, PAdicion, PSustraccion, PMultiplicacion, PDivision };
+		PRepaso = new GameObject[] { PMultiplos, PAdicion, PSustraccion, PMultiplicacion, PDivision };
 		for (int i = 0; i < PRepaso.Length; i++)
 		{
 			PRepaso[i].SetActive(false);
